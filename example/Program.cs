@@ -12,6 +12,7 @@ GameManager.BUILD.SetBuild(0, eBUILD_TYPE.TYPE_WORKSHOP, eBUILD_STATE.COMPLETE, 
 GameCamera.Shake();
 for (float end = Time.realtimeSinceStartup + 0.25f; Time.realtimeSinceStartup < end; Thread.Sleep(16))
 	Host.RunFrame();
+Host.RunFrame();
 
 for (int i = 0; i < camp.buildRoot.GetCount(); i++)
 	Console.WriteLine("area " + i + ": " + Camp.BuildingAt(camp.buildRoot.GetArea(i)));

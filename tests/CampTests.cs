@@ -122,6 +122,7 @@ public class CampTests : IDisposable
 			Assert.All(new[] { d.x, d.y, d.z }, c => Assert.InRange(c, -1f, 1f));
 			swung |= d.x != 0f;
 		}
+		Host.RunFrame();
 		Assert.True(swung);
 		Assert.Contains("Handheld.Vibrate", mConsole.ToString());
 		Assert.Equal(home, main.localPosition);
