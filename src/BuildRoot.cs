@@ -15,24 +15,24 @@ public class BuildRoot : MonoBehaviour
 	void Awake()
 	{
 		// 빌딩 영역설정
-		BuildArea[] Rows = GetComponentsInChildren<BuildArea>();
-		foreach (BuildArea Row in Rows)
+		BuildArea[] areas = GetComponentsInChildren<BuildArea>();
+		foreach (BuildArea area in areas)
 		{
-			if (mAreas.ContainsKey (Row.uniqueIndex) )
-				Debug.Log ("same build area key : " + Row.uniqueIndex );
+			if (mAreas.ContainsKey (area.uniqueIndex) )
+				Debug.Log ("same build area key : " + area.uniqueIndex );
 			else
-				mAreas.Add (Row.uniqueIndex, Row);
+				mAreas.Add (area.uniqueIndex, area);
 		}
 	}
 
 	void OnEnable()
 	{
-		GameManager.BUILD.EventUpdate += EventContruction;
+		GameManager.BUILD.EventUpdate += EventConstruction;
 	}
 	
 	void OnDisable()
 	{
-		GameManager.BUILD.EventUpdate -= EventContruction;
+		GameManager.BUILD.EventUpdate -= EventConstruction;
 	}
 
 	public int GetCount()				{ return mAreas.Count; }
@@ -45,7 +45,7 @@ public class BuildRoot : MonoBehaviour
 			UpdateBuild(i, true);
     }
 
-	void EventContruction(int idx)
+	void EventConstruction(int idx)
 	{
 		UpdateBuild(idx, false);
 	}
@@ -54,25 +54,25 @@ public class BuildRoot : MonoBehaviour
 	{		
 		// 빌드 타입 및 레벨 확인
 		eBUILD_TYPE eType = GameManager.BUILD.GetType(idx);
-		eBUILD_STATE BuildState = GameManager.BUILD.GetState(idx);
+		eBUILD_STATE buildState = GameManager.BUILD.GetState(idx);
 		int level = GameManager.BUILD.GetLevel(idx);
-		Data_BuildRow Data = TableManager._DATA_BUILD.GetRow(eType, level);
+		Data_BuildRow data = TableManager._DATA_BUILD.GetRow(eType, level);
 
 		// 빌드 상태 및 프리팹 로딩
 		GameObject buildObject = null;
-		if (BuildState == eBUILD_STATE.CONSTRUCT)
+		if (buildState == eBUILD_STATE.CONSTRUCT)
 		{
 			buildObject = Instantiate(prefabConstruction) as GameObject;
 		}
 		else if ( eType != eBUILD_TYPE.TYPE_NONE )
 		{
-			while( Data != null )
+			while( data != null )
 			{
-				UnityEngine.Object eachBuildPrefab = Resources.Load(Data.m_Resource);
-				if( Data == null || eachBuildPrefab == null )
+				UnityEngine.Object eachBuildPrefab = Resources.Load(data.m_Resource);
+				if( data == null || eachBuildPrefab == null )
 					break;
 				buildObject = Instantiate( eachBuildPrefab ) as GameObject;
-				buildObject.name = Data.m_Resource;
+				buildObject.name = data.m_Resource;
 				break;
 			}
 		}
@@ -94,7 +94,7 @@ public class BuildRoot : MonoBehaviour
 		buildObject.transform.parent = area.trBuildingPoint;
 		buildObject.transform.localPosition = Vector3.zero;
 
-		if (BuildState == eBUILD_STATE.COMPLETE && !isCreate && isRecreate)
+		if (buildState == eBUILD_STATE.COMPLETE && !isCreate && isRecreate)
 		{
 			// 건설완료 이펙트
 			GameObject completeEffect = Instantiate(prefabCompleteEffect, area.trBuildingPoint.position, Quaternion.identity) as GameObject;
