@@ -9,8 +9,7 @@ internal static class AssemblyCreationDate
     
     static AssemblyCreationDate()
     {
-        Version v = Assembly.GetExecutingAssembly().GetName().Version
-        ;
+        Version v = Assembly.GetExecutingAssembly().GetName().Version;
         // Build counts days from the base date; Revision counts two-second steps, e.g. 100 adds
         // 200 seconds.
         Value = new DateTime(2000, 1, 1)            
