@@ -17,7 +17,7 @@ public class _Random
     {
         Vector3 result = _Random.Vector3();
         // Scales by 1/sum so x+y+z equals 1, e.g. (0.2, 0.3, 0.5) stays unchanged.
-        float y = 1f / (result.x + result.y + result.z);
-        return UnityEngine.Vector3.Scale(result, new Vector3(y, y, y));
+        float scale = 1f / (result.x + result.y + result.z);
+        return UnityEngine.Vector3.Scale(result, new Vector3(scale, scale, scale));
     }
 }
