@@ -10,10 +10,10 @@ public class BuildArea : MonoBehaviour
 	#if UNITY_EDITOR
 	void OnValidate()
 	{
-		string[] leaf = this.name.Split('_');
-		if (leaf.Length == 2)
+		string[] parts = this.name.Split('_');
+		if (parts.Length == 2)
 		{
-			uniqueIndex = int.Parse(leaf[1]);
+			uniqueIndex = int.Parse(parts[1]);
 		}
 	}
 	#endif
